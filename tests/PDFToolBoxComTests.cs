@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Text;
 using Xunit;
 
 namespace PDFToolBoxCom.Tests
@@ -10,6 +13,44 @@ namespace PDFToolBoxCom.Tests
         public void AddReturnsTheSum()
         {
             Assert.Equal(5, PDFToolBox.Add(2, 3));
+        }
+
+        [Fact]
+        public void RunCMDSplitsAPdfIntoOneFileAPage()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string pdf = Path.Combine(dir, "two.pdf");
+            StringBuilder text = new StringBuilder("%PDF-1.4\n");
+            string page = "<</Type/Page/Parent 2 0 R/MediaBox[0 0 9 9]>>";
+            string[] objs = { "<</Type/Catalog/Pages 2 0 R>>", "<</Type/Pages/Kids[3 0 R 4 0 R]/Count 2>>", page, page };
+            string xref = "xref\n0 5\n0000000000 65535 f \n";
+            for (int i = 0; i < objs.Length; i++)
+            {
+                xref += $"{text.Length:D10} 00000 n \n";
+                text.Append($"{i + 1} 0 obj{objs[i]}endobj\n");
+            }
+            File.WriteAllText(pdf, $"{text}{xref}trailer<</Size 5/Root 1 0 R>>\nstartxref\n{text.Length}\n%%EOF\n");
+
+            string result = PDFToolBox.RunCMD(pdf + " -split");
+
+            Assert.Contains("two-2.pdf", result);
+            Assert.Equal(3, Directory.GetFiles(dir).Length);
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void RunCMDReturnsTheErrorWhenTheToolCannotStart()
+        {
+            string tool = Path.Combine(AppContext.BaseDirectory, "pdftoolbox.dll");
+            File.Move(tool, tool + ".away");
+            try
+            {
+                Assert.Contains("pdftoolbox.dll", PDFToolBox.RunCMD("x.pdf -split"));
+            }
+            finally
+            {
+                File.Move(tool + ".away", tool);
+            }
         }
     }
 }

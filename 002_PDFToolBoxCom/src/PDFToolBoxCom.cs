@@ -37,7 +37,7 @@ namespace PDFToolBoxCom
             try
             {
                 proc.StartInfo.UseShellExecute = false;
-                proc.StartInfo.FileName = assemblyFolder + "\\pdftoolbox.dll";
+                proc.StartInfo.FileName = Path.Combine(assemblyFolder, "pdftoolbox.dll");
                 proc.StartInfo.Arguments = strCmd;                              //而参数放到这  这个参数
                 proc.StartInfo.CreateNoWindow = true;
                 proc.StartInfo.UseShellExecute = false;
