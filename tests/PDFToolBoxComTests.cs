@@ -39,17 +39,20 @@ namespace PDFToolBoxCom.Tests
         }
 
         [Fact]
-        public void RunCMDReturnsTheErrorWhenTheToolCannotStart()
+        public void RunCMDReturnsTheErrorWhenTheToolCannotStartAndEndsWhenItFillsStandardError()
         {
             string tool = Path.Combine(AppContext.BaseDirectory, "pdftoolbox.dll");
             File.Move(tool, tool + ".away");
             try
             {
                 Assert.Contains("pdftoolbox.dll", PDFToolBox.RunCMD("x.pdf -split"));
+                File.WriteAllText(tool, "#!/bin/sh\nhead -c 99999 /dev/zero >&2\n");
+                File.SetUnixFileMode(tool, UnixFileMode.UserRead | UnixFileMode.UserExecute);
+                Assert.True(System.Threading.Tasks.Task.Run(() => PDFToolBox.RunCMD("")).Wait(9000));
             }
             finally
             {
-                File.Move(tool + ".away", tool);
+                File.Move(tool + ".away", tool, true);
             }
         }
     }

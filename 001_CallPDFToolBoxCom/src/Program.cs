@@ -11,7 +11,7 @@ namespace Call_PDFToolBoxCom
 
             PDFToolBoxCom.PDFToolBoxCom PDFToolBox = new PDFToolBoxCom.PDFToolBoxCom();
 
-            string strRetHtml2PDF = PDFToolBox.RunCMD(Path.Combine(path, "html2pdf.pdf -split"));
+            string strRetHtml2PDF = PDFToolBox.RunCMD("\"" + Path.Combine(path, "html2pdf.pdf") + "\" -split");
             Console.WriteLine(strRetHtml2PDF);
             
             Console.WriteLine("Please enter any key to continue...");

@@ -46,6 +46,7 @@ namespace PDFToolBoxCom
                 proc.StartInfo.RedirectStandardError = true;
 
                 proc.Start();
+                proc.BeginErrorReadLine();
                 strResult = proc.StandardOutput.ReadToEnd();
                 proc.WaitForExit();
                 proc.Close();
