@@ -40,7 +40,6 @@ namespace PDFToolBoxCom
                 proc.StartInfo.FileName = Path.Combine(assemblyFolder, "pdftoolbox.dll");
                 proc.StartInfo.Arguments = strCmd;                              //而参数放到这  这个参数
                 proc.StartInfo.CreateNoWindow = true;
-                proc.StartInfo.UseShellExecute = false;
                 proc.StartInfo.RedirectStandardInput = true;
                 proc.StartInfo.RedirectStandardOutput = true;
                 proc.StartInfo.RedirectStandardError = true;
